@@ -71,6 +71,11 @@ namespace JalreRio
     }
 
     /// <summary>
+    /// Light-gate buffer offsets, gate states, data ids and modes, used by PhotoGata.
+    /// </summary>
+    public class PhotoMode
+    {
+    /// <summary>
     /// Byte offsets in a light-gate buffer: two state bytes for gates A and B, followed by the
     /// data.
     /// </summary>
@@ -121,6 +126,7 @@ namespace JalreRio
         AccelerationMode_I = 3,
         GravityAccelerationMode_O = 4,
         Count_Cycle = 5
+    }
     }
 
        /// <summary>

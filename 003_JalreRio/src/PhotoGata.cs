@@ -237,9 +237,7 @@ namespace JalreRio
                                 switch (stateB)
                                 {
                                     case PhotoMode.PhotoBState.Start:
-                                        // This B start is gated on StepA, not StepB, so a B start
-                                        // is recorded only while gate A is idle.
-                                        switch (StepA)
+                                        switch (StepB)
                                         {
                                             case 1:
                                                 PhotoBs.Add(stateB);
@@ -266,10 +264,7 @@ namespace JalreRio
                                                 PhotoBs.Clear();
                                                 IsRightValueB = true;
                                                 value = true;
-                                                // Completing B resets StepA, not StepB; StepB stays
-                                                // 2, so later B ends keep pairing with whatever B
-                                                // start time is stored (zero after the reset below).
-                                                StepA = 1;
+                                                StepB = 1;
                                                 break;
                                         }
                                         break;
@@ -724,7 +719,7 @@ namespace JalreRio
                                 switch (stateB)
                                 {
                                     case PhotoMode.PhotoBState.Start:
-                                        switch (StepA)
+                                        switch (StepB)
                                         {
                                             case 1:
                                                 
@@ -753,7 +748,7 @@ namespace JalreRio
                                                 IsRightValueB = true;
 
                                                 value = true;
-                                                StepA = 1;
+                                                StepB = 1;
                                                 break;
                                         }
 

@@ -1,0 +1,9 @@
+namespace Model
+{
+    /// <summary>
+    /// Automatic or manual table entry.
+    /// </summary>
+    public class AutoMaticModel
+    {
+    }
+}

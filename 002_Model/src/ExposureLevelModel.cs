@@ -1,0 +1,9 @@
+namespace Model
+{
+    /// <summary>
+    /// Exposure level table entry.
+    /// </summary>
+    public class ExposureLevelModel
+    {
+    }
+}

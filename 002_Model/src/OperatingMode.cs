@@ -1,0 +1,9 @@
+namespace Model
+{
+    /// <summary>
+    /// Product name table entry.
+    /// </summary>
+    public class OperatingMode
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Model
+{
+    /// <summary>
+    /// Internal resistance gear table entry.
+    /// </summary>
+    public class ResistanceGearLevelModel
+    {
+    }
+}

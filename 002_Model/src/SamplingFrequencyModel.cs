@@ -1,0 +1,9 @@
+namespace Model
+{
+    /// <summary>
+    /// Sampling frequency table entry.
+    /// </summary>
+    public class SamplingFrequencyModel
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Model
+{
+    /// <summary>
+    /// Sensor table entry.
+    /// </summary>
+    public class SensorModel
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Model
+{
+    /// <summary>
+    /// Blank type table entry.
+    /// </summary>
+    public class TypeBlank
+    {
+    }
+}
