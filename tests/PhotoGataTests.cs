@@ -97,10 +97,11 @@ namespace Tests
 
             Select(5, 1);
             a.Clear(); b.Clear(); l0.Clear(); l1.Clear();
-            Assert.True(Parse(Record(new[] { End, 0, 1000000 }, new[] { End, 0, 1300000 }, new[] { 0, Start, 2000000 }, new[] { 0, Start, 2500000 })));
+            Assert.True(Parse(Record(new[] { End, 0, 1000000 }, new[] { 0, Start, 1100000 }, new[] { End, 0, 1300000 }, new[] { 0, Start, 1500000 })));
             Near(new[] { 0.3f }, a);
-            Near(new[] { 0.5f }, b);
-            Near(new[] { 1.0f, 2.5f }, l0);
+            Near(new[] { 0.4f }, b);
+            Near(new[] { 1.0f }, l0);
+            Near(new[] { 1.5f }, l1);
         }
 
         [Theory]

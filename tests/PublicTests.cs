@@ -34,11 +34,16 @@ namespace Tests
             Assert.Equal("[Sensor_1]*2+3", rm.Formula);
             Assert.Equal("Sensor_1", rm.SessionName);
             Assert.Equal(5f, rm.FormulaObj);
-            rm = Public.FormulaTxt(new RangeModel { Formula = "constant_2*4" });
-            Assert.Equal("[constant_2]*4", rm.Formula);
+            rm = Public.FormulaTxt(new RangeModel { Formula = "Sensor_12*2" });
+            Assert.Equal("[Sensor_12]*2", rm.Formula);
+            Assert.Equal("Sensor_12", rm.SessionName);
+            rm = Public.FormulaTxt(new RangeModel { Formula = "constant_12*4" });
+            Assert.Equal("[constant_12]*4", rm.Formula);
             Assert.Equal(4f, rm.FormulaObj);
-            Assert.Equal("constant_2", rm.SessionName);
+            Assert.Equal("constant_12", rm.SessionName);
+            Assert.Equal(6f, Public.FormulaTxt(new RangeModel { Formula = "3*2" }).FormulaObj);
             Assert.Equal(5, Convert.ToInt32(Public.FormulaObj("[Sensor_3]*2+3")));
+            Assert.Equal(6, Convert.ToInt32(Public.FormulaObj("3*2")));
             Assert.Equal(0, Public.FormulaObj(""));
             Assert.Equal(0f, Public.FormulaF(""));
         }

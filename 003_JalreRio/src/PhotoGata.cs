@@ -327,10 +327,8 @@ namespace JalreRio
                                                 temp = Model.Bll.Public.BytesToIntf(datas.Skip(2).Take(4).ToArray(), 0);
                                                 TimingValueB = temp - PhotoTimingValueB;
                                                 PhotoTimingValueB = 0;                                              
-                                                // The B result writes its absolute time into
-                                                // TimingValue0 but appends it to ValueList1.
-                                                TimingValue0 = temp;
-                                                ValueList1.Add(TimingValue0);
+                                                TimingValue1 = temp;
+                                                ValueList1.Add(TimingValue1);
                                                 IsRightValue1 = true;
                                                 ValueListB.Add(TimingValueB);
                                                 PhotoBs.Clear();
@@ -356,13 +354,12 @@ namespace JalreRio
                                         {
                                             case 2:
                                                
-                                                PhotoTimingValueB = Model.Bll.Public.BytesToIntf(datas.Skip(2).Take(4).ToArray(), 0);
+                                                temp = Model.Bll.Public.BytesToIntf(datas.Skip(2).Take(4).ToArray(), 0);
                                                 StepA = 1;
                                               
-                                                TimingValueA = PhotoTimingValueB - PhotoTimingValueA;
-                                                // temp here still holds the value from an earlier
-                                                // frame; ValueList0 receives the first End time
-                                                // rather than the second.
+                                                TimingValueA = temp - PhotoTimingValueA;
+                                                // TimingValue0 holds the second End time while
+                                                // ValueList0 receives the first.
                                                 TimingValue0 = temp;
                                                 ValueList0.Add(PhotoTimingValueA);
                                                 IsRightValue0 = true;
@@ -397,9 +394,9 @@ namespace JalreRio
                                                 temp = Model.Bll.Public.BytesToIntf(datas.Skip(2).Take(4).ToArray(), 0);
                                                 TimingValueB = temp - PhotoTimingValueB;
                                                 PhotoTimingValueB = 0;                                               
-                                                TimingValue0 = temp;
-                                                ValueList0.Add(TimingValue0);
-                                                IsRightValue0 = true;                                               
+                                                TimingValue1 = temp;
+                                                ValueList1.Add(TimingValue1);
+                                                IsRightValue1 = true;                                               
                                                 ValueListB.Add(TimingValueB);
                                                 PhotoBs.Clear();
                                                 IsRightValueB = true;

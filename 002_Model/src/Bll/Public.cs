@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 
 namespace Model.Bll
 {
@@ -288,9 +289,8 @@ namespace Model.Bll
         {
             if (string.IsNullOrEmpty(txt)) return 0;
             // Replaces every occurrence of the first bracketed name with 1 and evaluates the rest
-            // with DataTable.Compute: "[Sensor_1]*2+3" gives 5. The text must contain a '[', or
-            // Split yields one element and [1] throws.
-            return new DataTable().Compute(txt.Replace(string.Format("[{0}]", txt.Split('[', ']')[1]), "1"), "");
+            // with DataTable.Compute: "[Sensor_1]*2+3" gives 5. Text with no '[' is evaluated as it is.
+            return new DataTable().Compute(txt.Contains("[") ? txt.Replace(string.Format("[{0}]", txt.Split('[', ']')[1]), "1") : txt, "");
         }
         /// <summary>
         /// TXT公式发生变化时，设置参数
@@ -307,9 +307,9 @@ namespace Model.Bll
                 // found.
                 for (int i = 0; i < 100; i++)
                 {
-                    if (NewFormula.Contains(string.Format("constant_{0}", i)))
+                    if (Regex.IsMatch(NewFormula, string.Format("constant_{0}(?!\\d)", i)))
                     {
-                        NewFormula = NewFormula.Replace(string.Format("constant_{0}", i), string.Format("[constant_{0}]", i));
+                        NewFormula = Regex.Replace(NewFormula, string.Format("constant_{0}(?!\\d)", i), string.Format("[constant_{0}]", i));
                         rm.SessionName = string.Format("constant_{0}", i);
                     }
                 }
@@ -318,15 +318,14 @@ namespace Model.Bll
             {
                 for (int i = 0; i < 100; i++)
                 {
-                    if (NewFormula.Contains(string.Format("Sensor_{0}", i)))
+                    if (Regex.IsMatch(NewFormula, string.Format("Sensor_{0}(?!\\d)", i)))
                     {
-                        NewFormula = NewFormula.Replace(string.Format("Sensor_{0}", i), string.Format("[Sensor_{0}]", i));
+                        NewFormula = Regex.Replace(NewFormula, string.Format("Sensor_{0}(?!\\d)", i), string.Format("[Sensor_{0}]", i));
                         rm.SessionName = string.Format("Sensor_{0}", i);
                     }
                 }
             }
-            // Formula keeps the bracketed form. FormulaF needs at least one bracket in it, or it
-            // throws.
+            // Formula keeps the bracketed form.
             rm.Formula = NewFormula;
             rm.FormulaObj = FormulaF(NewFormula);
             return rm;
@@ -337,7 +336,7 @@ namespace Model.Bll
         public static float FormulaF(string txt)
         {
             if (string.IsNullOrEmpty(txt)) return 0;
-            return Convert.ToSingle(new DataTable().Compute(txt.Replace(string.Format("[{0}]", txt.Split('[', ']')[1]), "1"), ""));
+            return Convert.ToSingle(new DataTable().Compute(txt.Contains("[") ? txt.Replace(string.Format("[{0}]", txt.Split('[', ']')[1]), "1") : txt, ""));
         }
         public Public()
         {
