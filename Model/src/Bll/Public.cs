@@ -27,7 +27,7 @@ namespace Model.Bll
                 }
                 return str.ToString();
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 return "";
             }
@@ -84,9 +84,8 @@ namespace Model.Bll
                     nResult += Convert.ToInt32(strTemp) * Convert.ToInt32(db);
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string str = ex.ToString();
                 return 0;
             }
 
@@ -171,9 +170,8 @@ namespace Model.Bll
                     nResult += Convert.ToInt32(strTemp) * Convert.ToInt32(db);
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string str = ex.ToString();
                 return 0;
             }
 
@@ -211,12 +209,12 @@ namespace Model.Bll
         {
             str.Clear();
             s = n.ToString("x8");
-            for (int i = 0; i < s.ToCharArray().ToArray().Length; i++)
+            for (int i = 0; i < s.Length; i++)
             {
-                str.Append(s.ToCharArray().ToArray()[i]);
+                str.Append(s[i]);
                 // Steps a second time inside the loop, so each pass takes one two-character pair.
                 i++;
-                str.Append(s.ToCharArray().ToArray()[i]);
+                str.Append(s[i]);
                 str.Append(" ");
             }
             arr = str.ToString().TrimEnd(' ').Split(' ');
@@ -301,7 +299,7 @@ namespace Model.Bll
             string NewFormula = rm.Formula;
             // constant_ is checked first, so when both kinds appear only the constant names are
             // bracketed.
-            if (NewFormula.Contains(string.Format("constant_")))
+            if (NewFormula.Contains("constant_"))
             {
                 // Only indexes 0-99 are bracketed. SessionName ends up as the last (highest) index
                 // found.
@@ -314,7 +312,7 @@ namespace Model.Bll
                     }
                 }
             }
-            else if (NewFormula.Contains(string.Format("Sensor_")))
+            else if (NewFormula.Contains("Sensor_"))
             {
                 for (int i = 0; i < 100; i++)
                 {
