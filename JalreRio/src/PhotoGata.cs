@@ -188,7 +188,7 @@ namespace JalreRio
                         switch (photoModel)
                         {
                             case PhotoMode.PhotoGataMode.TimingMode_I:                          
-                                stateA = (PhotoMode.PhotoAState)datas[0];
+                                stateA = (PhotoMode.PhotoAState)datas[(int)PhotoMode.ParsePhotoBufferIndex.PhotoAStateIndex];
                                 switch (stateA)
                                 {
                                     case PhotoMode.PhotoAState.Start:
@@ -199,7 +199,7 @@ namespace JalreRio
                                             // start of a blocking is kept.
                                             case 1:
                                                 PhotoAs.Add(stateA);
-                                                PhotoTimingValueA = Model.Bll.Public.BytesToIntf(datas.Skip(2).Take(4).ToArray(), 0);
+                                                PhotoTimingValueA = Model.Bll.Public.BytesToIntf(datas.Skip((int)PhotoMode.ParsePhotoBufferIndex.PhotoDataIndex).Take(4).ToArray(), 0);
                                                 StepA = 2;
                                                 break;
                                         }                                      
@@ -212,15 +212,15 @@ namespace JalreRio
                                             // Blocking time = end minus start, e.g. start 1.250,
                                             // end 1.262 gives 0.012 in the timestamp units.
                                             case 2:
-                                                temp = Model.Bll.Public.BytesToIntf(datas.Skip(2).Take(4).ToArray(), 0);
-                                                TimingValueA = temp - PhotoTimingValueA;
+                                                lastTime = Model.Bll.Public.BytesToIntf(datas.Skip((int)PhotoMode.ParsePhotoBufferIndex.PhotoDataIndex).Take(4).ToArray(), 0);
+                                                TimingValueA = lastTime - PhotoTimingValueA;
                                                 PhotoTimingValueA = 0;
                                                 ValueListA.Add(TimingValueA);
 
                                                 // The absolute end time goes to ValueList0 while the
                                                 // difference goes to ValueListA, so both lists gain
                                                 // one entry per completed blocking.
-                                                TimingValue0 = temp;
+                                                TimingValue0 = lastTime;
                                                 ValueList0.Add(TimingValue0);
                                                 IsRightValue0 = true;
                                                 PhotoAs.Clear();
@@ -233,7 +233,7 @@ namespace JalreRio
                                 }
 
 
-                                stateB = (PhotoMode.PhotoBState)datas[1];
+                                stateB = (PhotoMode.PhotoBState)datas[(int)PhotoMode.ParsePhotoBufferIndex.PhotoBStateIndex];
                                 switch (stateB)
                                 {
                                     case PhotoMode.PhotoBState.Start:
@@ -241,7 +241,7 @@ namespace JalreRio
                                         {
                                             case 1:
                                                 PhotoBs.Add(stateB);
-                                                PhotoTimingValueB = Model.Bll.Public.BytesToIntf(datas.Skip(2).Take(4).ToArray(), 0);
+                                                PhotoTimingValueB = Model.Bll.Public.BytesToIntf(datas.Skip((int)PhotoMode.ParsePhotoBufferIndex.PhotoDataIndex).Take(4).ToArray(), 0);
                                                 StepB = 2;
                                                 break; 
                                         }                                     
@@ -253,12 +253,12 @@ namespace JalreRio
                                         {
                                             case 2:
 
-                                                temp = Model.Bll.Public.BytesToIntf(datas.Skip(2).Take(4).ToArray(), 0);
-                                                TimingValueB = temp - PhotoTimingValueB;
+                                                lastTime = Model.Bll.Public.BytesToIntf(datas.Skip((int)PhotoMode.ParsePhotoBufferIndex.PhotoDataIndex).Take(4).ToArray(), 0);
+                                                TimingValueB = lastTime - PhotoTimingValueB;
                                                 PhotoTimingValueB = 0;
                                                 ValueListB.Add(TimingValueB);
 
-                                                TimingValue1 = temp;
+                                                TimingValue1 = lastTime;
                                                 ValueList1.Add(TimingValue1);
                                                 IsRightValue1 = true;
                                                 PhotoBs.Clear();
@@ -275,7 +275,7 @@ namespace JalreRio
                             // between the first and second Start is the result.
                             case PhotoMode.PhotoGataMode.TimingMode_2_1://导爆管45°起爆 
                                 //采取二进制读取 I型光电门正常解析
-                                stateA = (PhotoMode.PhotoAState)datas[0];
+                                stateA = (PhotoMode.PhotoAState)datas[(int)PhotoMode.ParsePhotoBufferIndex.PhotoAStateIndex];
                                 switch (stateA)
                                 {
                                     case PhotoMode.PhotoAState.Start:
@@ -284,7 +284,7 @@ namespace JalreRio
                                             case 1:
                                               
                                                 PhotoAs.Add(stateA);
-                                                PhotoTimingValueA = Model.Bll.Public.BytesToIntf(datas.Skip(2).Take(4).ToArray(), 0);
+                                                PhotoTimingValueA = Model.Bll.Public.BytesToIntf(datas.Skip((int)PhotoMode.ParsePhotoBufferIndex.PhotoDataIndex).Take(4).ToArray(), 0);
                                                 StepA = 2;
                                                 // Valid flag is raised on the first start as well,
                                                 // before any difference is available.
@@ -292,10 +292,10 @@ namespace JalreRio
                                                 break;
 
                                             case 2:                                                
-                                                temp = Model.Bll.Public.BytesToIntf(datas.Skip(2).Take(4).ToArray(), 0);
-                                                TimingValueA = temp - PhotoTimingValueA;
+                                                lastTime = Model.Bll.Public.BytesToIntf(datas.Skip((int)PhotoMode.ParsePhotoBufferIndex.PhotoDataIndex).Take(4).ToArray(), 0);
+                                                TimingValueA = lastTime - PhotoTimingValueA;
                                                 PhotoTimingValueA = 0;                                             
-                                                TimingValue0 = temp;
+                                                TimingValue0 = lastTime;
                                                 ValueList0.Add(TimingValue0);
                                                 IsRightValue0 = true;
                                                 ValueListA.Add(TimingValueA);
@@ -309,7 +309,7 @@ namespace JalreRio
                                         break;
                                 }
 
-                                stateB = (PhotoMode.PhotoBState)datas[1];
+                                stateB = (PhotoMode.PhotoBState)datas[(int)PhotoMode.ParsePhotoBufferIndex.PhotoBStateIndex];
                                 switch (stateB)
                                 {
                                     case PhotoMode.PhotoBState.Start:
@@ -318,16 +318,16 @@ namespace JalreRio
                                             case 1:
                                               
                                                 PhotoBs.Add(stateB);
-                                                PhotoTimingValueB = Model.Bll.Public.BytesToIntf(datas.Skip(2).Take(4).ToArray(), 0);
+                                                PhotoTimingValueB = Model.Bll.Public.BytesToIntf(datas.Skip((int)PhotoMode.ParsePhotoBufferIndex.PhotoDataIndex).Take(4).ToArray(), 0);
                                                 StepB = 2;
                                                 IsRightValueB = true;
                                                 break;
 
                                             case 2:                                                
-                                                temp = Model.Bll.Public.BytesToIntf(datas.Skip(2).Take(4).ToArray(), 0);
-                                                TimingValueB = temp - PhotoTimingValueB;
+                                                lastTime = Model.Bll.Public.BytesToIntf(datas.Skip((int)PhotoMode.ParsePhotoBufferIndex.PhotoDataIndex).Take(4).ToArray(), 0);
+                                                TimingValueB = lastTime - PhotoTimingValueB;
                                                 PhotoTimingValueB = 0;                                              
-                                                TimingValue1 = temp;
+                                                TimingValue1 = lastTime;
                                                 ValueList1.Add(TimingValue1);
                                                 IsRightValue1 = true;
                                                 ValueListB.Add(TimingValueB);
@@ -343,7 +343,7 @@ namespace JalreRio
                                 }                           
                                 break;
                             case PhotoMode.PhotoGataMode.TimingMode_2_2:
-                                stateA = (PhotoMode.PhotoAState)datas[0];
+                                stateA = (PhotoMode.PhotoAState)datas[(int)PhotoMode.ParsePhotoBufferIndex.PhotoAStateIndex];
                                 switch (stateA)
                                 {
                                     // Only End edges of gate A are used here: the first End stores
@@ -354,13 +354,13 @@ namespace JalreRio
                                         {
                                             case 2:
                                                
-                                                temp = Model.Bll.Public.BytesToIntf(datas.Skip(2).Take(4).ToArray(), 0);
+                                                lastTime = Model.Bll.Public.BytesToIntf(datas.Skip((int)PhotoMode.ParsePhotoBufferIndex.PhotoDataIndex).Take(4).ToArray(), 0);
                                                 StepA = 1;
                                               
-                                                TimingValueA = temp - PhotoTimingValueA;
+                                                TimingValueA = lastTime - PhotoTimingValueA;
                                                 // TimingValue0 holds the second End time while
                                                 // ValueList0 receives the first.
-                                                TimingValue0 = temp;
+                                                TimingValue0 = lastTime;
                                                 ValueList0.Add(PhotoTimingValueA);
                                                 IsRightValue0 = true;
                                                 ValueListA.Add(TimingValueA);
@@ -369,14 +369,14 @@ namespace JalreRio
                                                 break;
                                             case 1:
                                                
-                                                PhotoTimingValueA = Model.Bll.Public.BytesToIntf(datas.Skip(2).Take(4).ToArray(), 0);
+                                                PhotoTimingValueA = Model.Bll.Public.BytesToIntf(datas.Skip((int)PhotoMode.ParsePhotoBufferIndex.PhotoDataIndex).Take(4).ToArray(), 0);
                                                 StepA = 2;
                                                 break;
                                         }
                                         break;
                                 }
 
-                                stateB = (PhotoMode.PhotoBState)datas[1];
+                                stateB = (PhotoMode.PhotoBState)datas[(int)PhotoMode.ParsePhotoBufferIndex.PhotoBStateIndex];
                                 switch (stateB)
                                 {
                                     // Gate B in this mode works like the concave-1 mode: two
@@ -387,14 +387,14 @@ namespace JalreRio
                                             case 1:                                               
                                              
                                                 PhotoBs.Add(stateB);
-                                                PhotoTimingValueB = Model.Bll.Public.BytesToIntf(datas.Skip(2).Take(4).ToArray(), 0);
+                                                PhotoTimingValueB = Model.Bll.Public.BytesToIntf(datas.Skip((int)PhotoMode.ParsePhotoBufferIndex.PhotoDataIndex).Take(4).ToArray(), 0);
                                                 StepB = 2;
                                                 break;
                                             case 2:                                               
-                                                temp = Model.Bll.Public.BytesToIntf(datas.Skip(2).Take(4).ToArray(), 0);
-                                                TimingValueB = temp - PhotoTimingValueB;
+                                                lastTime = Model.Bll.Public.BytesToIntf(datas.Skip((int)PhotoMode.ParsePhotoBufferIndex.PhotoDataIndex).Take(4).ToArray(), 0);
+                                                TimingValueB = lastTime - PhotoTimingValueB;
                                                 PhotoTimingValueB = 0;                                               
-                                                TimingValue1 = temp;
+                                                TimingValue1 = lastTime;
                                                 ValueList1.Add(TimingValue1);
                                                 IsRightValue1 = true;                                               
                                                 ValueListB.Add(TimingValueB);
@@ -413,7 +413,7 @@ namespace JalreRio
                             // are ignored until the expected one comes.
                             case PhotoMode.PhotoGataMode.AccelerationMode_I:
                                 //数据解析
-                                stateA = (PhotoMode.PhotoAState)datas[0];
+                                stateA = (PhotoMode.PhotoAState)datas[(int)PhotoMode.ParsePhotoBufferIndex.PhotoAStateIndex];
                                 switch (stateA)
                                 {
                                     case PhotoMode.PhotoAState.Start:
@@ -421,7 +421,7 @@ namespace JalreRio
                                         {
                                             case 1:
                                                 PhotoAs.Add(stateA);
-                                                PhotoTimingValueA = Model.Bll.Public.BytesToIntf(datas.Skip(2).Take(4).ToArray(), 0);
+                                                PhotoTimingValueA = Model.Bll.Public.BytesToIntf(datas.Skip((int)PhotoMode.ParsePhotoBufferIndex.PhotoDataIndex).Take(4).ToArray(), 0);
                                                 Step = 2;
                                                 break;
                                         }
@@ -430,14 +430,14 @@ namespace JalreRio
                                         switch (Step)
                                                 {
                                                     case 2:
-                                                        T_2A = Model.Bll.Public.BytesToIntf(datas.Skip(2).Take(4).ToArray(), 0);
+                                                        T_2A = Model.Bll.Public.BytesToIntf(datas.Skip((int)PhotoMode.ParsePhotoBufferIndex.PhotoDataIndex).Take(4).ToArray(), 0);
                                                         Step = 3;
                                                         break; 
                                                 }
                                               
                                         break;
                                 }
-                                stateB = (PhotoMode.PhotoBState)datas[1];
+                                stateB = (PhotoMode.PhotoBState)datas[(int)PhotoMode.ParsePhotoBufferIndex.PhotoBStateIndex];
                                 switch (stateB)
                                 {
                                     case PhotoMode.PhotoBState.Start:
@@ -445,7 +445,7 @@ namespace JalreRio
                                         {
                                             case 3:
                                                 PhotoBs.Add(stateB);                                             
-                                                PhotoTimingValueB = Model.Bll.Public.BytesToIntf(datas.Skip(2).Take(4).ToArray(), 0);
+                                                PhotoTimingValueB = Model.Bll.Public.BytesToIntf(datas.Skip((int)PhotoMode.ParsePhotoBufferIndex.PhotoDataIndex).Take(4).ToArray(), 0);
                                                 Step = 4;
                                                 break;
                                         }                                      
@@ -464,7 +464,7 @@ namespace JalreRio
                                                     // WidthL 1 and blocking 0.002 gives 1 / 2 = 0.5.
                                                     V_A = WidthL / (TimingValueA * 1000); // T_2A超时多少显示多少
                                                 }
-                                                T_2B = Model.Bll.Public.BytesToIntf(datas.Skip(2).Take(4).ToArray(), 0);
+                                                T_2B = Model.Bll.Public.BytesToIntf(datas.Skip((int)PhotoMode.ParsePhotoBufferIndex.PhotoDataIndex).Take(4).ToArray(), 0);
                                                 TimingValueB = T_2B - PhotoTimingValueB;//阻挡时间
                                                 if (TimingValueB != 0)
                                                     V_B = WidthL / (TimingValueB * 1000);
@@ -474,8 +474,8 @@ namespace JalreRio
                                                 // this divides by zero and float gives infinity or
                                                 // NaN, not an exception; the value is only written
                                                 // to the console.
-                                                float t = (V_B - V_A) / (T_2B - T_2A);
-                                                Console.WriteLine(string.Format("  661 V_A={0}   662 V_B={1}  660 i={2}", V_A, V_B, t));
+                                                float a = (V_B - V_A) / (T_2B - T_2A);
+                                                Console.WriteLine(string.Format("  661 V_A={0}   662 V_B={1}  660 i={2}", V_A, V_B, a));
                                                 ValueListA.Add(V_A);//在UI添加单位
                                                 ValueListB.Add(V_B);
                                                 // ValueList0 receives the gap between the two end
@@ -502,7 +502,7 @@ namespace JalreRio
                             // Same four-stage sequence and formulas as the I-type acceleration
                             // mode, applied to the O-type gate.
                             case PhotoMode.PhotoGataMode.GravityAccelerationMode_O:
-                                stateA = (PhotoMode.PhotoAState)datas[0];
+                                stateA = (PhotoMode.PhotoAState)datas[(int)PhotoMode.ParsePhotoBufferIndex.PhotoAStateIndex];
                                 switch (stateA)
                                 {
                                     case PhotoMode.PhotoAState.Start:
@@ -511,7 +511,7 @@ namespace JalreRio
                                             case 1:
                                                 
                                                 PhotoAs.Add(stateA);
-                                                PhotoTimingValueA = Model.Bll.Public.BytesToIntf(datas.Skip(2).Take(4).ToArray(), 0);
+                                                PhotoTimingValueA = Model.Bll.Public.BytesToIntf(datas.Skip((int)PhotoMode.ParsePhotoBufferIndex.PhotoDataIndex).Take(4).ToArray(), 0);
                                                 Step = 2;
                                                 break;                                           
                                         }                                   
@@ -522,13 +522,13 @@ namespace JalreRio
                                         {
                                             case 2:
                                                
-                                                T_2A = Model.Bll.Public.BytesToIntf(datas.Skip(2).Take(4).ToArray(), 0);
+                                                T_2A = Model.Bll.Public.BytesToIntf(datas.Skip((int)PhotoMode.ParsePhotoBufferIndex.PhotoDataIndex).Take(4).ToArray(), 0);
                                                 Step = 3;
                                                 break;
                                         }                                       
                                         break;
                                 }
-                                stateB = (PhotoMode.PhotoBState)datas[1];
+                                stateB = (PhotoMode.PhotoBState)datas[(int)PhotoMode.ParsePhotoBufferIndex.PhotoBStateIndex];
                                 switch (stateB)
                                 {
                                     case PhotoMode.PhotoBState.Start:
@@ -538,7 +538,7 @@ namespace JalreRio
                                                 
                                                 PhotoBs.Add(stateB);
                                               
-                                                PhotoTimingValueB = Model.Bll.Public.BytesToIntf(datas.Skip(2).Take(4).ToArray(), 0);
+                                                PhotoTimingValueB = Model.Bll.Public.BytesToIntf(datas.Skip((int)PhotoMode.ParsePhotoBufferIndex.PhotoDataIndex).Take(4).ToArray(), 0);
                                                 Step = 4;
                                                 break;                                          
 
@@ -555,7 +555,7 @@ namespace JalreRio
                                                 {
                                                     V_A = WidthL / (TimingValueA * 1000); // T_2A超时多少显示多少
                                                 }
-                                                T_2B = Model.Bll.Public.BytesToIntf(datas.Skip(2).Take(4).ToArray(), 0);
+                                                T_2B = Model.Bll.Public.BytesToIntf(datas.Skip((int)PhotoMode.ParsePhotoBufferIndex.PhotoDataIndex).Take(4).ToArray(), 0);
                                                 TimingValueB = T_2B - PhotoTimingValueB;//阻挡时间
                                                 if(TimingValueB!=0)
                                                 V_B = WidthL / (TimingValueB * 1000);
@@ -583,7 +583,7 @@ namespace JalreRio
                             // across records until Into resets it.
                             case PhotoMode.PhotoGataMode.Count_Cycle:
                                 //采取二进制读取
-                                stateA = (PhotoMode.PhotoAState)datas[0];
+                                stateA = (PhotoMode.PhotoAState)datas[(int)PhotoMode.ParsePhotoBufferIndex.PhotoAStateIndex];
 
                                 Console.WriteLine(string.Format("stateA:{0}", stateA));//测试需要
 
@@ -594,12 +594,12 @@ namespace JalreRio
                                             ValueListA.Add(CNT_A);//在UI添加单位
 
                                             // Period = this start time minus the previous one held
-                                            // in temp, so it must be computed before temp is
+                                            // in lastTime, so it must be computed before lastTime is
                                             // overwritten. The first period after start-up is
-                                            // measured from whatever temp held, which may be zero
+                                            // measured from whatever lastTime held, which may be zero
                                             // or a time left by another mode.
-                                            ValueList0.Add(Model.Bll.Public.BytesToIntf(datas.Skip(2).Take(4).ToArray(), 0) - temp);                                            
-                                            temp = Model.Bll.Public.BytesToIntf(datas.Skip(2).Take(4).ToArray(), 0);
+                                            ValueList0.Add(Model.Bll.Public.BytesToIntf(datas.Skip((int)PhotoMode.ParsePhotoBufferIndex.PhotoDataIndex).Take(4).ToArray(), 0) - lastTime);                                            
+                                            lastTime = Model.Bll.Public.BytesToIntf(datas.Skip((int)PhotoMode.ParsePhotoBufferIndex.PhotoDataIndex).Take(4).ToArray(), 0);
                                             IsRightValue0 = true;
                                             
                                             PhotoAs.Clear();
@@ -637,8 +637,8 @@ namespace JalreRio
         /// Holds the last end time in the timing modes and the previous start time in count mode;
         /// shared across modes, so switching modes carries the value over.
         /// </summary>
-        private float temp = 0;
-        private byte[] tem = null;
+        private float lastTime = 0;
+        private byte[] valueBytes = null;
 
         /// <summary>
         ///  解析数据返回计时时差和光电门对应的一条完整数据中的值
@@ -666,7 +666,7 @@ namespace JalreRio
                         switch (photoModel)
                         {
                             case PhotoMode.PhotoGataMode.TimingMode_I:
-                                stateA = (PhotoMode.PhotoAState)datas[0];
+                                stateA = (PhotoMode.PhotoAState)datas[(int)PhotoMode.ParsePhotoBufferIndex.PhotoAStateIndex];
                                 switch (stateA)
                                 {
                                     case PhotoMode.PhotoAState.Start:
@@ -675,7 +675,7 @@ namespace JalreRio
                                             case 1:
 
                                                 PhotoAs.Add(stateA);
-                                                PhotoTimingValueA = Model.Bll.Public.BytesToIntf(datas.Skip(2).Take(4).ToArray(), 0);
+                                                PhotoTimingValueA = Model.Bll.Public.BytesToIntf(datas.Skip((int)PhotoMode.ParsePhotoBufferIndex.PhotoDataIndex).Take(4).ToArray(), 0);
                                                 StepA = 2;
                                                 break;
                                         }                                       
@@ -686,21 +686,21 @@ namespace JalreRio
                                         {
                                             case 2:
                                                
-                                                temp = Model.Bll.Public.BytesToIntf(datas.Skip(2).Take(4).ToArray(), 0);
-                                                TimingValueA = temp - PhotoTimingValueA;
+                                                lastTime = Model.Bll.Public.BytesToIntf(datas.Skip((int)PhotoMode.ParsePhotoBufferIndex.PhotoDataIndex).Take(4).ToArray(), 0);
+                                                TimingValueA = lastTime - PhotoTimingValueA;
                                                 PhotoTimingValueA = 0;
                                                 ValueListA.Add(TimingValueA);
 
-                                                TimingValue0 = temp;
+                                                TimingValue0 = lastTime;
                                                 ValueList0.Add(TimingValue0);
                                                 // Bytes 6..7 are reversed before BitConverter, so
                                                 // the device sends them big-endian while
                                                 // BitConverter on this platform reads little-endian.
                                                 // For example bytes 01 2C give 300.
-                                                tem = datas.Skip(6).Take(2).ToArray();
+                                                valueBytes = datas.Skip(6).Take(2).ToArray();
 
-                                                Array.Reverse(tem);
-                                                float fvalue = BitConverter.ToInt16(tem, 0);
+                                                Array.Reverse(valueBytes);
+                                                float fvalue = BitConverter.ToInt16(valueBytes, 0);
                                                 ValueListd.Add(fvalue);
                                                 PhotoAs.Clear();
                                                 IsRightValueA = true;
@@ -712,7 +712,7 @@ namespace JalreRio
                                 }
 
 
-                                stateB = (PhotoMode.PhotoBState)datas[1];
+                                stateB = (PhotoMode.PhotoBState)datas[(int)PhotoMode.ParsePhotoBufferIndex.PhotoBStateIndex];
                                 switch (stateB)
                                 {
                                     case PhotoMode.PhotoBState.Start:
@@ -722,7 +722,7 @@ namespace JalreRio
                                                 
                                                 PhotoBs.Add(stateB);
                                                
-                                                PhotoTimingValueB = Model.Bll.Public.BytesToIntf(datas.Skip(2).Take(4).ToArray(), 0);
+                                                PhotoTimingValueB = Model.Bll.Public.BytesToIntf(datas.Skip((int)PhotoMode.ParsePhotoBufferIndex.PhotoDataIndex).Take(4).ToArray(), 0);
                                                 StepB = 2;
                                                 break;                                            
 
@@ -734,12 +734,12 @@ namespace JalreRio
                                         switch (StepB)
                                         {
                                             case 2:                                              
-                                                temp = Model.Bll.Public.BytesToIntf(datas.Skip(2).Take(4).ToArray(), 0);
-                                                TimingValueB = temp - PhotoTimingValueB;
+                                                lastTime = Model.Bll.Public.BytesToIntf(datas.Skip((int)PhotoMode.ParsePhotoBufferIndex.PhotoDataIndex).Take(4).ToArray(), 0);
+                                                TimingValueB = lastTime - PhotoTimingValueB;
                                                 PhotoTimingValueB = 0;
                                                 ValueListB.Add(TimingValueB);
 
-                                                TimingValue1 = temp;
+                                                TimingValue1 = lastTime;
                                                 ValueList1.Add(TimingValue1);
                                                 PhotoBs.Clear();
                                                 IsRightValueB = true;
