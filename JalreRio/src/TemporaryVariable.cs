@@ -101,7 +101,7 @@ namespace JalreRio
         public TemporaryVariable(bool isListener, RecMethod RecMethod = null)
         {
             _recMethod = RecMethod;
-            if (isListener) { StartListening(); isListener = true; }
+            if (isListener) { StartListening(); }
         }
 
         public static volatile int jishuqi = 0;
